@@ -11,7 +11,7 @@ public class CarTrigger : MonoBehaviour
 {
     GameController main;
 
-    GameObject GangMemberTaxi;
+    public GameObject GangMemberTaxi;
 
     public bool StolenCar;
     public GameObject GarageDoor;

@@ -27,6 +27,10 @@ public class CharachterSelectionUI : MonoBehaviour
     void Start()
     {
         Time.timeScale = 1.0f;
+        if (!PlayerPrefs.HasKey(StaticVariables.CharPrefs + 0))
+        {
+            PlayerPrefs.SetInt(StaticVariables.CharPrefs + 0, 1);
+        }
 
         if (counter == 0)
         {

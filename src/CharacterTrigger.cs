@@ -28,10 +28,11 @@ public class CharacterTrigger : MonoBehaviour
 	void Start ()
 	{	
 		main = GameObject.FindGameObjectWithTag ("GameController").GetComponent<GameController> ();
-		// Only levels 4 and 9 look up the roof position, as child 2 of the level prop; other
-		// levels leave it unset.
+		// Only levels 4 and 9 look up the roof and floor positions, as children 2 and 3 of the
+		// level prop; other levels leave them unset.
 		if (StaticVariables.levelId == 4 || StaticVariables.levelId == 9) {
 			PlayerPosOnRoof = main.CurrentLevelProp.transform.GetChild (2).gameObject;
+			PlayerPosOnFloor = main.CurrentLevelProp.transform.GetChild (3).gameObject;
 		}
 	}
 

@@ -412,7 +412,7 @@ public class GameController : MonoBehaviour
 		{
 			StaticVariables.CharachterId = 0;
 		}
-		if (StaticVariables.CharachterId < 4)
+		else if (StaticVariables.CharachterId < 4)
 		{
 			StaticVariables.CharachterId++;
 		}

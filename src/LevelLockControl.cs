@@ -14,6 +14,10 @@ public class LevelLockControl : MonoBehaviour {
 	{
         Time.timeScale = 1f;
         AdNetwork.showAdMob();
+		if (!PlayerPrefs.HasKey(StaticVariables.LevelPrefs))
+		{
+			PlayerPrefs.SetInt(StaticVariables.LevelPrefs, UnlockedLevels);
+		}
 		UnlockedLevels = PlayerPrefs.GetInt(StaticVariables.LevelPrefs);
 
 		for (int i = 0; i < UnlockedLevels; i++)

@@ -25,6 +25,17 @@ public abstract class SceneTest
 			Host.Execute(c);
 	}
 
+	protected static GameController Main => Get<GameController>();
+
+	/// <summary>Loads the gameplay scene on a level; past the intro, the objective panel is OKed.</summary>
+	protected static void Play(int level, bool pastIntro = false)
+	{
+		StaticVariables.levelId = level;
+		Do("load GamePlayNew");
+		if (pastIntro)
+			Do("wait 7.5", "click OkButtonFPSObjectivePanel");
+	}
+
 	protected static T Get<T>() => Scenes.Behaviours.OfType<T>().First();
 
 	protected static bool Active(string name) => GameObject.Find(name);

@@ -77,10 +77,12 @@ public static class Host
 			Console.WriteLine("no active " + (who ? "zone tagged " + tag : objectName));
 			return;
 		}
+		// entering moves the object into the zone, where it stays for the next physics step too.
 		if (message == "OnTriggerEnter")
 			who.transform.position = zone.transform.position;
-		foreach (var b in Scenes.Behaviours.OfType<MonoBehaviour>().Where(b => b.gameObject == who))
-			b.GetType().GetMethod(message, new[] { typeof(Collider) })?.Invoke(b, new object[] { zone.GetComponent<Collider>() });
+		foreach (string m in message == "OnTriggerEnter" ? new[] { message, "OnTriggerStay" } : new[] { message })
+			foreach (var b in Scenes.Behaviours.OfType<MonoBehaviour>().Where(b => b.gameObject == who))
+				b.GetType().GetMethod(m, new[] { typeof(Collider) })?.Invoke(b, new object[] { zone.GetComponent<Collider>() });
 	}
 
 	static void Set(string field, string value)

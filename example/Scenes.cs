@@ -179,7 +179,7 @@ public static class Scenes
 			Add<Animator>(level.transform.FindChild("Door").gameObject);
 
 			GameObject prop = Obj("LevelProp" + i, main.LevelProps, false);
-			Add<CivilAnimChanger>(Obj("Civilians", prop)).happyAnimController = Named<RuntimeAnimatorController>("Happy");
+			Add<CivilAnimChanger>(Obj("Civilians", prop, i > 3)).happyAnimController = Named<RuntimeAnimatorController>("Happy");
 			Add<Animator>(Obj("Civilian", prop.transform.GetChild(0).gameObject));
 			Obj("Boss", prop, false);
 			At("RoofPosition", prop, 1000 * i, 300);

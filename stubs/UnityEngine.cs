@@ -162,7 +162,7 @@ namespace UnityEngine
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy)
 					Call(b, "Update");
 			foreach (var r in routines.ToList())
-				if (!r.stopped && r.frame < frameCount && Time.time >= r.resumeAt)
+				if (!r.stopped && r.frame < frameCount && Time.time >= r.resumeAt - 0.001f)
 					Step(r);
 		}
 

@@ -161,6 +161,7 @@ namespace UnityEngine
 			foreach (var b in behaviours.ToList())
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy)
 					Call(b, "Update");
+			// a wait ends once its seconds have passed, allowing for the rounding of summed frame times.
 			foreach (var r in routines.ToList())
 				if (!r.stopped && r.frame < frameCount && Time.time >= r.resumeAt - 0.001f)
 					Step(r);
@@ -255,7 +256,6 @@ namespace UnityEngine
 		public Vector3 normalized => magnitude > 1e-5f ? this * (1f / magnitude) : default;
 
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-		public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
 	}
 
 	public struct Quaternion

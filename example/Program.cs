@@ -1,6 +1,7 @@
 // The host's part: builds a scene's objects, runs frames and passes input, one command a line,
 // from standard input or from the file named as the argument.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -31,7 +32,7 @@ public static class Host
 			case "click": Click(w[1]); break;
 			case "enter": Trigger(w[1], w[2], "OnTriggerEnter"); break;
 			case "exit": Trigger(w[1], w[2], "OnTriggerExit"); break;
-			case "wait": Engine.Run(float.Parse(w[1]), Step); break;
+			case "wait": Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture), Step); break;
 			case "set": Set(w[1], w[2]); break;
 			case "show": Show(); break;
 			default: Console.WriteLine("unknown command: " + w[0]); break;
@@ -88,7 +89,7 @@ public static class Host
 	static void Set(string field, string value)
 	{
 		FieldInfo f = typeof(StaticVariables).GetField(field);
-		f.SetValue(null, Convert.ChangeType(value, f.FieldType));
+		f.SetValue(null, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
 	}
 
 	static void Show()

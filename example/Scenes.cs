@@ -48,15 +48,15 @@ public static class Scenes
 		return c;
 	}
 
-	static GameObject At(string name, GameObject parent, float x, float z, bool active = true)
+	static GameObject At(string name, GameObject parent, float x, float z)
 	{
-		GameObject g = Obj(name, parent, active);
+		GameObject g = Obj(name, parent);
 		g.transform.position = new Vector3(x, 0, z);
 		return g;
 	}
 
-	static GameObject[] Objs(string name, int count, GameObject parent = null, bool active = true) =>
-		Enumerable.Range(1, count).Select(i => Obj(name + i, parent, active)).ToArray();
+	static GameObject[] Objs(string name, int count, GameObject parent = null) =>
+		Enumerable.Range(1, count).Select(i => Obj(name + i, parent)).ToArray();
 
 	static string[] PerLevel(string text) => Enumerable.Range(1, 10).Select(i => text.Replace("#", i.ToString())).ToArray();
 

@@ -222,6 +222,7 @@ public class GameController : MonoBehaviour
 
 	void Start()
 	{
+		Time.timeScale = 1f;
 		StartCoroutine(LevelStartCoRoutine());
 	}
 

@@ -203,6 +203,14 @@ public class GamePlayTests : SceneTest
 	}
 
 	[Fact]
+	public void RestartFromPauseRunsTheNewLevel()
+	{
+		Play(1, pastIntro: true);
+		Do("click PauseButtonPressedFPS", "click PauseRestartButton", "wait 8");
+		Assert.True(Active("ObjectivePanelFPS"));
+	}
+
+	[Fact]
 	public void LevelAndCharacterIdsWrapRound()
 	{
 		Play(1);

@@ -11,12 +11,12 @@ public class CollisionSCRIPTwithoutNavmesh : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
+		mNavMeshAgent = gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
 	}
 	// Update is called once per frame
 	void Update()
 	{
-		// The agent is fetched every frame, so a suspension call before the first Update finds no
-		// agent.
+		// The agent is fetched at Start and again every frame.
 		mNavMeshAgent = gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
 	}
 

@@ -617,7 +617,7 @@ public class GameController : MonoBehaviour
 		//For Cutscene turning on & aff stuff here.
 		if (StaticVariables.AnimationON)
 		{
-			AnimationSkipButton.SetActive(true);
+			AnimationSkipButton.SetActive(!StaticVariables.LevelComplete);
 			MainCamera.GetComponent<Camera>().farClipPlane = 1f;
 		}
 		else
@@ -651,7 +651,7 @@ public class GameController : MonoBehaviour
 					   !CurrentLevelEndAnimation.activeInHierarchy && !PauseScreenFPS.activeInHierarchy && !ObjectivePanelFPS.activeInHierarchy)
 		{
 			 
-			if (!StaticVariables.AnimationON)
+			if (!StaticVariables.AnimationON && !StaticVariables.LevelFailed)
 			{
 				TargetTime[StaticVariables.levelId - 1] -= Time.deltaTime;
 			}
@@ -660,7 +660,7 @@ public class GameController : MonoBehaviour
 			StaticVariables.Paused = false;
 			AdNetwork.showAdMob();
 			MainCamera.GetComponent<Camera>().enabled = true;
-			if (!StaticVariables.LevelComplete)
+			if (!StaticVariables.LevelComplete && !StaticVariables.LevelFailed)
 			{
 				for (int i = 0; i < FPSButtons.Length; i++)
 				{

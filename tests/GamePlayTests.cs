@@ -141,7 +141,7 @@ public class GamePlayTests : SceneTest
 		Assert.Equal(150, PlayerPrefs.GetInt(StaticVariables.Cash));
 		Assert.Equal(2, PlayerPrefs.GetInt(StaticVariables.LevelPrefs));
 		Do("wait 2");
-		Assert.True(Active("EndAnimation1") && Active("HackingTerminalInst"));
+		Assert.True(Active("EndAnimation1") && Active("HackingTerminalInst") && !Active("AnimationSkipButton"));
 		Assert.Equal("Happy", GameObject.Find("Civilian").GetComponent<Animator>().runtimeAnimatorController.name);
 		while (!Active("LevelCompleteDialog"))
 			Do("wait 0.05");

@@ -101,7 +101,7 @@ public class CharachterEntryPointTrigger : MonoBehaviour
         JoyStickKnob.GetComponent<Image>().enabled = false;
         JumpStick.GetComponent<Image>().enabled = false;
 
-        float fadeTime = GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(1);
+        GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(1);
 		
 		yield return new WaitForSeconds(1.6f);
 
@@ -118,7 +118,7 @@ public class CharachterEntryPointTrigger : MonoBehaviour
 
         MainCamera.GetComponent<AudioListener>().enabled = true;
 
-        float fadeoutTime = GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(-1);
+        GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(-1);
         yield return new WaitForSeconds(1.0f);
         InstCharInCar.SetActive(true);
 
@@ -133,7 +133,7 @@ public class CharachterEntryPointTrigger : MonoBehaviour
         JoyStickKnob.GetComponent<Image>().enabled = false;
         JumpStick.GetComponent<Image>().enabled = false;
 
-        float fadeTime = GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(1);
+        GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(1);
 		
 		yield return new WaitForSeconds(1.6f);
 
@@ -154,7 +154,7 @@ public class CharachterEntryPointTrigger : MonoBehaviour
 
         MainCamera.GetComponent<AudioListener>().enabled = true;
 
-        float fadeoutTime = GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(-1);
+        GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(-1);
         yield return new WaitForSeconds(1.0f);
         WashRoomSoundObject.SetActive(true);
 

@@ -19,10 +19,8 @@ public class Fading : MonoBehaviour
 		FadeImage.SetTransparency(alpha);
 	}
 
-	//returns how long the fade takes.
-	public float BeginFade(int direction)
+	public void BeginFade(int direction)
 	{
 		fadeDir = direction;
-		return 1f / fadeSpeed;
 	}
 }

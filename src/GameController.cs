@@ -552,14 +552,9 @@ public class GameController : MonoBehaviour
 	{
 
 		float secs = seconds % 60;
-		float msec = secs * 1000; // scale up to get ms
-		msec %= 100; // strip of beyond ms precision (optional)
 		int min = (int)seconds / 60;
-		int hrs = min / 60;
-		string spacer = " ";
-		spacer = ":";
 
-		return ToDualDigit(min) + spacer + ToDualDigit((int)secs);
+		return ToDualDigit(min) + ":" + ToDualDigit((int)secs);
 
 	}
 
@@ -567,12 +562,7 @@ public class GameController : MonoBehaviour
 	{
 
 		float secs = seconds % 60;
-		float msec = secs * 1000; // scale up to get ms
-		msec %= 100; // strip of beyond ms precision (optional)
 		int min = (int)seconds / 60;
-		int hrs = min / 60;
-		string spacer = " ";
-		spacer = ":";
 
 		if (!((ToDualDigit((int)secs).Equals("00"))))
 		{

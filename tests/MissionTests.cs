@@ -203,7 +203,7 @@ public class MissionTests : SceneTest
 		Play(1, true);
 		Fading fade = Get<Fading>();
 		Assert.Equal(0f, fade.FadeImage.color.a);
-		Assert.Equal(1f, fade.BeginFade(1));
+		fade.BeginFade(1);
 		Do("wait 0.5");
 		Assert.InRange(fade.FadeImage.color.a, 0.45f, 0.55f);
 		Do("wait 0.6");

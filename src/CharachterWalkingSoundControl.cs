@@ -16,6 +16,6 @@ public class CharachterWalkingSoundControl : MonoBehaviour
     {
         velocity = gameObject.GetComponent<Rigidbody>().velocity;
         speed = velocity.magnitude;
-        gameObject.GetComponent<AudioSource>().volume = ((speed / 10) * 2);
+        gameObject.GetComponent<AudioSource>().volume = speed / 10 * 2;
     }
 }

@@ -60,7 +60,7 @@ public class CharacterMovement : MonoBehaviour
             // Look towards waypoint when moving
             Quaternion rotation = Quaternion.LookRotation(targetPoint - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * dampingLook);
-            character.Move((patrolTarget.normalized * patrolSpeed * Time.deltaTime));
+            character.Move(patrolTarget.normalized * patrolSpeed * Time.deltaTime);
         }
     }
 }

@@ -56,7 +56,7 @@ public class CharacterTrigger : MonoBehaviour
 		// inspector is overwritten and the order follows the hierarchy.
 		EnemyGuards = new GameObject[main.CurrentLevelEnemies.transform.childCount];
 		for (int a = 0; a < main.CurrentLevelEnemies.transform.childCount; a++) {
-			EnemyGuards [a] = (main.CurrentLevelEnemies.GetComponent<Transform> ().GetChild (a)).gameObject;
+			EnemyGuards [a] = main.CurrentLevelEnemies.transform.GetChild (a).gameObject;
 		}
 
 		// AnimationON stays true until the coroutine clears it, so ForOnce keeps the intro
@@ -202,7 +202,7 @@ public class CharacterTrigger : MonoBehaviour
 		main.CurrentLevelEnemies.SetActive (true);
 		// Indexes the array built in Update, which holds one entry per child, so guards added
 		// after the last frame are not covered.
-		for (int e = 0; e < main.CurrentLevelEnemies.GetComponent<Transform> ().childCount; e++) {
+		for (int e = 0; e < main.CurrentLevelEnemies.transform.childCount; e++) {
 			
 			EnemyGuards [e].GetComponent<UnityEngine.AI.NavMeshAgent> ().enabled = true;
 			EnemyGuards [e].GetComponent<AudioSource> ().enabled = true;
@@ -212,8 +212,8 @@ public class CharacterTrigger : MonoBehaviour
 			// Each guard's own box collider is turned off, child 2 is tagged "Target" and child 1
 			// is shown.
 			EnemyGuards [e].GetComponent<BoxCollider> ().enabled = false;
-			(EnemyGuards [e].transform.GetChild (2)).gameObject.tag = "Target";
-			(EnemyGuards [e].transform.GetChild (1)).gameObject.SetActive (true);
+			EnemyGuards [e].transform.GetChild (2).gameObject.tag = "Target";
+			EnemyGuards [e].transform.GetChild (1).gameObject.SetActive (true);
 
 					// Only levels 2, 5, 7 and 9 activate the guard objects themselves; elsewhere
 					// only their components are enabled.

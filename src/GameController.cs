@@ -564,7 +564,7 @@ public class GameController : MonoBehaviour
 		float secs = seconds % 60;
 		int min = (int)seconds / 60;
 
-		if (!((ToDualDigit((int)secs).Equals("00"))))
+		if (!ToDualDigit((int)secs).Equals("00"))
 		{
 			return ToDualDigit(min) + "Min, " + ToDualDigit((int)secs) + "Sec";
 		}
@@ -602,7 +602,7 @@ public class GameController : MonoBehaviour
 	//Ui Display Manger (Display UI for FPS mode here).
 	public void DisplayRightUI()
 	{
-		LevelID.text = ToDualDigit(StaticVariables.levelId).ToString();
+		LevelID.text = ToDualDigit(StaticVariables.levelId);
 
 		//For Cutscene turning on & aff stuff here.
 		if (StaticVariables.AnimationON)
@@ -627,7 +627,7 @@ public class GameController : MonoBehaviour
 		}
 
 		//for health bar here.
-		HealthBar.GetComponent<Image>().fillAmount = (StaticVariables.PlayerHealth) / 100f;
+		HealthBar.fillAmount = StaticVariables.PlayerHealth / 100f;
 		HealthText.text = StaticVariables.PlayerHealth.ToString();
 		AmmoText.text = StaticVariables.AmmoText;
 

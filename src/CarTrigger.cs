@@ -24,7 +24,7 @@ public class CarTrigger : MonoBehaviour
 
     public Material CarGoldenBody;
 
-    int i;
+    int LeaveCarCount;
     // Start is called before the first frame update
     void Start()
     {
@@ -79,7 +79,7 @@ public class CarTrigger : MonoBehaviour
         {
             other.gameObject.SetActive(false);
             StaticVariables.ParkingCounter++;
-            i++;
+            LeaveCarCount++;
             main.DirectionArrow.SetActive(false);
             gameObject.GetComponent<Rigidbody>().isKinematic = true;
             StartCoroutine(LeaveCarCoRoutine());

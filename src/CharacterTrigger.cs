@@ -21,7 +21,7 @@ public class CharacterTrigger : MonoBehaviour
 	private bool OnlyOnceInWait;
 	private bool ForOnce;
 	private bool OnlyOnce;
-	private int i, j;
+	private int FPSSwitchCount, GetInCarCount;
 
 	public float distance;
 
@@ -114,9 +114,9 @@ public class CharacterTrigger : MonoBehaviour
 		if (other.tag == "GetInCar") {
 			other.gameObject.SetActive (false);
 			StaticVariables.ParkingCounter++;
-			// j counts GetInCar entries; in levels 1 and 9 the first entry (j == 1) shows the
-			// first objective and later entries show the delivery text.
-			j++;
+			// In levels 1 and 9 the first entry shows the first objective and later entries show
+			// the delivery text.
+			GetInCarCount++;
 			StartCoroutine (GetInCarCoRoutine ());
 		}
 		if (other.tag == "GetInCarToSteal") {
@@ -189,8 +189,8 @@ public class CharacterTrigger : MonoBehaviour
 	{
 		main.Fade.BeginFade (1);
 		yield return new WaitForSeconds (1.5f);
-		if (i == 0) {
-			i++;
+		if (FPSSwitchCount == 0) {
+			FPSSwitchCount++;
 		}
 		for (int a = 0; a < CharacterMesh.Length; a++) {
 			CharacterMesh [a].SetActive (false);
@@ -270,7 +270,7 @@ public class CharacterTrigger : MonoBehaviour
 		main.Fade.BeginFade (1);
 		yield return new WaitForSeconds (1.5f);
 		if (StaticVariables.levelId == 1) {
-			if (j == 1) {
+			if (GetInCarCount == 1) {
 				main.ObjectiveText.text = "Drive to & Join Your Squad.. The Squad is Waiting For You To Lead.";
 			} else {
 				main.ObjectiveText.text = "Now Drive & Deliver the Car to the Gang Garage Member, He is Waiting for you So Hurry Up...";
@@ -290,7 +290,7 @@ public class CharacterTrigger : MonoBehaviour
 		} else if (StaticVariables.levelId == 8) {
 			main.ObjectiveText.text = "Drive to & Join Your Squad.. The Squad is Waiting For You To Lead...";
 		} else if (StaticVariables.levelId == 9) {
-			if (j == 1) {
+			if (GetInCarCount == 1) {
 				main.ObjectiveText.text = "Drive to The Sky Building & Access It's Roof Top Immediatly...";
 			} else {
 				main.ObjectiveText.text = "Now Drive & Deliver the Cash To The Boss...";
